@@ -1,0 +1,100 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Monetization;
+using UnityEngine.UI;
+
+public class AdsUnityAdsController : MonoBehaviour
+{
+    public static AdsUnityAdsController instance;
+
+    public AdsUnityAdsController()
+    {
+
+    }
+
+    void Awake()
+    {
+        instance = this;
+        // Keeps this component alive across scene loads so the static instance stays valid; each
+        // Awake overwrites instance, so a second copy in a later scene replaces the reference.
+        DontDestroyOnLoad(instance);
+    }
+
+    // Use this for initialization
+    void Start() {
+    }
+    public bool is_unityadready()
+    {
+        return false;
+    }
+
+    public void show_interestAd()
+    {
+    }
+
+    IEnumerator ShowAdWhenReady()
+    {
+        while(!Monetization.IsReady("video"))
+        {
+            // Polls four times a second until the "video" placement is ready; the loop has no
+            // timeout, so it waits for as long as the placement stays unready.
+            yield return new WaitForSeconds(0.25f);
+        }
+
+        ShowAdCallbacks md = new ShowAdCallbacks();
+        md.finishCallback = HandleInterstitialResult;
+
+        ShowAdPlacementContent ad = null;
+        ad = Monetization.GetPlacementContent("video") as ShowAdPlacementContent;
+
+        // The placement may not be show-ad content, in which case the cast gives null and no ad is
+        // shown.
+        if (ad != null)
+        {
+            ad.Show(md);
+        }
+    }
+
+    /// <summary>
+    /// rewardvideo calls
+    /// </summary>
+    /// <returns></returns>
+    public bool is_unityrewardvideo_Available()
+    {
+        return false;
+    }
+    public void ShowRewardedAd()
+    {
+    }
+
+    IEnumerator WaitForAd()
+    {
+        while ( ! Monetization.IsReady("rewardedVideo") )
+        {
+            // Checks every frame rather than on a timer, and like the video loop it waits with no
+            // limit.
+            yield return null;
+        }
+
+        ShowAdCallbacks md = new ShowAdCallbacks();
+        md.finishCallback = HandleRewardResult;
+
+        ShowAdPlacementContent ad = null;
+        ad = Monetization.GetPlacementContent("rewardedVideo") as ShowAdPlacementContent;
+
+        if (ad != null)
+        {
+            ad.Show(md);
+        }
+    }
+
+    void HandleRewardResult(ShowResult result)
+    {
+    }
+    /////end of rewardvideo
+
+    void HandleInterstitialResult(ShowResult result)
+    {
+    }
+}
