@@ -216,9 +216,8 @@ public class MyPath : MonoBehaviour {
     }
     public void show_delay()//延迟显示
     {
-        // Invokes a method named "show" after 5 seconds, so it has an effect only if a method with
-        // that name exists on this component.
-        Invoke("show", 5f);
+        // Shows the panel (BS) after 5 seconds.
+        Invoke("BS", 5f);
     }
     public void showET()
     {

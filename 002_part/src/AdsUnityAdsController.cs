@@ -26,11 +26,12 @@ public class AdsUnityAdsController : MonoBehaviour
     }
     public bool is_unityadready()
     {
-        return false;
+        return Monetization.IsReady("video");
     }
 
     public void show_interestAd()
     {
+        StartCoroutine(ShowAdWhenReady());
     }
 
     IEnumerator ShowAdWhenReady()
@@ -62,10 +63,11 @@ public class AdsUnityAdsController : MonoBehaviour
     /// <returns></returns>
     public bool is_unityrewardvideo_Available()
     {
-        return false;
+        return Monetization.IsReady("rewardedVideo");
     }
     public void ShowRewardedAd()
     {
+        StartCoroutine(WaitForAd());
     }
 
     IEnumerator WaitForAd()
