@@ -301,7 +301,7 @@ public class MyPath : MonoBehaviour {
         yield return www_icon;
         tex_exit = www_icon.texture;
     }
-    void load_img(string name,int width,int height,Texture2D tex)//加载素材
+    void load_img(string name,int width,int height,ref Texture2D tex)//加载素材
     {
         string path = Application.streamingAssetsPath + "/" + name;
         // Reads the whole file into memory and decodes it with LoadImage. The width and height
