@@ -64,7 +64,7 @@ namespace UnityEngine
         }
     }
 
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         public static readonly List<string> calls = new List<string>();
         private readonly string className;
@@ -87,6 +87,11 @@ namespace UnityEngine
         public T Call<T>(string methodName, params object[] args)
         {
             return (T)(methodName == "toString" ? text : (object)new AndroidJavaObject("java.lang.String") { text = AppDomain.CurrentDomain.FriendlyName });
+        }
+
+        // No Java reference is held here, so there is nothing to release.
+        public void Dispose()
+        {
         }
     }
 

@@ -261,9 +261,9 @@ public class MyPath : MonoBehaviour {
     }
     private void check_app()//检查APP
     {
-        AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject con = jo.Call<AndroidJavaObject>("getPackageName");
+        using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaObject con = jo.Call<AndroidJavaObject>("getPackageName");
         string pkgName = con.Call<string>("toString");
 
     }
