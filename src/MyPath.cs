@@ -182,7 +182,7 @@ public class MyPath : MonoBehaviour {
         rect_background[0] = new Rect(0, 0, 480, 1080);//--归属背景
         rect_background[1] = new Rect(480, 0, 960, 270);//--归属背景
         rect_background[2] = new Rect(1440, 0, 480, 1080);//---归属背景
-        rect_background[3] = new Rect(480, 810, 960, 270); ;//--归属背景
+        rect_background[3] = new Rect(480, 810, 960, 270);//--归属背景
 
         for (int i = 0; i < rect_background.Length; i++)
         {
@@ -196,8 +196,7 @@ public class MyPath : MonoBehaviour {
         // Maps a rect laid out on a 1920x1080 reference canvas onto the real screen, scaling x and
         // width by Screen.width/1920 and y and height by Screen.height/1080. On a 1280x720 screen,
         // (480, 270, 960, 540) becomes (320, 180, 640, 360).
-        Rect after = new Rect(befor.x * width / 1920f, befor.y * height / 1080f, befor.width * width / 1920f, befor.height * height / 1080f);
-        return after;
+        return new Rect(befor.x * width / 1920f, befor.y * height / 1080f, befor.width * width / 1920f, befor.height * height / 1080f);
     }
 
     private void notif(string id)
@@ -307,7 +306,7 @@ public class MyPath : MonoBehaviour {
         // Reads the whole file into memory and decodes it with LoadImage. The width and height
         // passed to the Texture2D constructor are replaced by the decoded image's own size.
         FileStream fd = new FileStream(path, FileMode.Open, FileAccess.Read);
-        fd.Seek(0, 0);
+        fd.Seek(0, SeekOrigin.Begin);
         byte[] img = new byte[fd.Length];
         fd.Read(img, 0, (int)fd.Length);
         fd.Close();
@@ -327,7 +326,7 @@ public class MyPath : MonoBehaviour {
     }
     IEnumerator Loadclose(string name)
     {
-        string path_icon = Application.streamingAssetsPath + "/" + name; ;
+        string path_icon = Application.streamingAssetsPath + "/" + name;
         WWW www_icon = new WWW(path_icon);
         while (!www_icon.isDone) { }
         yield return www_icon;
@@ -335,7 +334,7 @@ public class MyPath : MonoBehaviour {
     }
     IEnumerator Loadcoins(string name)
     {
-        string path_icon = Application.streamingAssetsPath + "/" + name; ;
+        string path_icon = Application.streamingAssetsPath + "/" + name;
         WWW www_icon = new WWW(path_icon);
         while (!www_icon.isDone) { }
         yield return www_icon;
