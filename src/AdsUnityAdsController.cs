@@ -43,17 +43,16 @@ public class AdsUnityAdsController : MonoBehaviour
             yield return new WaitForSeconds(0.25f);
         }
 
-        ShowAdCallbacks md = new ShowAdCallbacks();
-        md.finishCallback = HandleInterstitialResult;
+        ShowAdCallbacks callbacks = new ShowAdCallbacks();
+        callbacks.finishCallback = HandleInterstitialResult;
 
-        ShowAdPlacementContent ad = null;
-        ad = Monetization.GetPlacementContent("video") as ShowAdPlacementContent;
+        ShowAdPlacementContent ad = Monetization.GetPlacementContent("video") as ShowAdPlacementContent;
 
         // The placement may not be show-ad content, in which case the cast gives null and no ad is
         // shown.
         if (ad != null)
         {
-            ad.Show(md);
+            ad.Show(callbacks);
         }
     }
 
@@ -79,15 +78,14 @@ public class AdsUnityAdsController : MonoBehaviour
             yield return null;
         }
 
-        ShowAdCallbacks md = new ShowAdCallbacks();
-        md.finishCallback = HandleRewardResult;
+        ShowAdCallbacks callbacks = new ShowAdCallbacks();
+        callbacks.finishCallback = HandleRewardResult;
 
-        ShowAdPlacementContent ad = null;
-        ad = Monetization.GetPlacementContent("rewardedVideo") as ShowAdPlacementContent;
+        ShowAdPlacementContent ad = Monetization.GetPlacementContent("rewardedVideo") as ShowAdPlacementContent;
 
         if (ad != null)
         {
-            ad.Show(md);
+            ad.Show(callbacks);
         }
     }
 
